@@ -224,8 +224,7 @@ namespace NORSALIO.Chart
 
 			foreach(Series s in _Chart._SeriesContainer)
 			{
-				// The palette index is the series position, unlike the pie which counts only
-				// uncoloured series, so marker colours can differ from slice colours.
+				// The palette index is the series position, as for the pie slices.
 				c = s.SeriesColor == System.Drawing.Color.Empty ? Chart.color[i] : s.SeriesColor;
 
 				switch(Position)

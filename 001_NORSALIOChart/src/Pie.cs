@@ -52,11 +52,11 @@ namespace NORSALIO.Chart
 				{
 					System.Drawing.Color c;
 
-					// Series without an explicit colour take the next palette entry; the index
-					// only advances for such series.
+					// Series without an explicit colour take the palette entry of their position,
+					// as their legend marker and the pop-up do.
 					if(s.SeriesColor == System.Drawing.Color.Empty)
 					{
-						c = NORSALIO.Chart.Chart.color[iColorIndex++];
+						c = NORSALIO.Chart.Chart.color[iColorIndex];
 					}
 					else
 					{
@@ -78,6 +78,7 @@ namespace NORSALIO.Chart
 						startAngle = sweepAngle;
 					}
 				}
+				iColorIndex++;
 			}
 		}
 
