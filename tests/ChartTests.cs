@@ -83,16 +83,21 @@ public class ChartTests
 	}
 
 	[Fact]
-	public void PyramidIsATriangleStandingOnTheZeroLine()
+	public void PyramidIsATriangleStandingOnTheZeroLineOutlinedOrHollow()
 	{
-		Chart chart = NewChart(NewSeries(SeriesType.Pyramid, Color.Red, 30, 30));
-		chart.ShowBorder = false;
+		Series s = NewSeries(SeriesType.Pyramid, Color.Red, 30, 30);
+		Chart chart = NewChart(s);
+		chart.BorderColor = Color.Cyan;
 		Bitmap b = Draw(chart);
 		Rectangle r = Canvas(chart);
-		int zero = chart._ChartArea._yCenterPixelLocation;
-		int nearTop = Count(b, Color.Red, new Rectangle(r.Left, r.Top + 10, r.Width, 1));
-		int nearBase = Count(b, Color.Red, new Rectangle(r.Left, zero - 10, r.Width, 1));
-		Assert.InRange(nearTop, 1, nearBase / 4);
+		Rectangle nearBase = new Rectangle(r.Left, chart._ChartArea._yCenterPixelLocation - 10, r.Width, 1);
+		Assert.InRange(Count(b, Color.Red, new Rectangle(r.Left, r.Top + 10, r.Width, 1)), 1, Count(b, Color.Red, nearBase) / 4);
+		Assert.True(Count(b, Color.Cyan, r) > r.Height * 2);
+
+		s.Filled = false;
+		b = Draw(chart);
+		Assert.InRange(Count(b, Color.Red, nearBase), 2, 8);
+		Assert.True(Count(b, Color.Red, r) > r.Height * 2);
 	}
 
 	[Fact]

@@ -72,14 +72,14 @@ namespace NORSALIO.Chart
 						if (s.SeriesType == SeriesType.Bar)
 							_Chart._Graphics.DrawRectangle(new Pen(_Chart._ChartBorderColor), r);
 						else
-							Draw.Triangle(_Chart._Graphics, r, _Chart._ChartBorderColor, iDir);
+							Draw.Triangle(_Chart._Graphics, r, _Chart._ChartBorderColor, iDir, true);
 					}
 					else
 					{
 						if (s.SeriesType == SeriesType.Bar)
 							_Chart._Graphics.DrawRectangle(new Pen(barColor), r);
 						else
-							Draw.Triangle(_Chart._Graphics, r, barColor, iDir);
+							Draw.Triangle(_Chart._Graphics, r, barColor, iDir, true);
 					}
 				}
 					
@@ -90,7 +90,7 @@ namespace NORSALIO.Chart
 						if (s.SeriesType == SeriesType.Bar)
 							_Chart._Graphics.DrawRectangle(new Pen(barColor), r);
 						else
-							Draw.Triangle(_Chart._Graphics, r, barColor, iDir);
+							Draw.Triangle(_Chart._Graphics, r, barColor, iDir, true);
 					}
 				}
 

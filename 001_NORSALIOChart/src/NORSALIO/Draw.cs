@@ -248,12 +248,13 @@ namespace NORSALIO
 		
 		/// <summary>
 		/// drawDirection 1 to 4 selects which way the tip points. Any other value leaves all three
-		/// points at (0,0).
+		/// points at (0,0). With outline set only the edges are drawn.
 		/// </summary>
 		internal static void Triangle (Graphics g, 
 			Rectangle rct,
 			Color color,
-			int drawDirection
+			int drawDirection,
+			bool outline = false
 			) {
 			
 			Point[] coords = new Point[3];
@@ -283,7 +284,11 @@ namespace NORSALIO
 				break;
 			}
 			
-			g.FillPolygon(new SolidBrush(color), coords);
+			if (outline) {
+				g.DrawPolygon(new Pen(color), coords);
+			} else {
+				g.FillPolygon(new SolidBrush(color), coords);
+			}
 		}
 		
 		internal static void TriangleAtPoint (Graphics g,	
