@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using NORSALIO.Chart;
+using PriceChart;
+using Ralriza.PocketInvestor.Plugin;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -334,5 +336,26 @@ public class ChartTests
 		// Draw checks for it, on a chart with no series and on a pie, which draws no scale.
 		Draw(NewChart());
 		Draw(NewChart(NewSeries(SeriesType.Pie, Color.Red, 1)));
+	}
+
+	[Fact]
+	public void PriceUpdatePluginChartsEachSymbolAsASeries()
+	{
+		Chart chart = NewChart();
+		IPriceUpdatePlugin plugin = new PriceChartPlugin(chart, SeriesType.Bar);
+		DateTime day = new DateTime(2026, 12, 7);
+		plugin.Execute(new PriceInfo[] { new PriceInfo("ABC", day, 20m, 0), new PriceInfo("DEF", day, 10m, 0) });
+		plugin.Execute(new PriceInfo[] { new PriceInfo("ABC", day.AddDays(1), 30m, 10) });
+
+		Assert.Equal(2, chart._SeriesContainer.Count);
+		Series abc = chart._SeriesContainer[0];
+		Assert.Equal("ABC", abc.SeriesLabel);
+		Assert.Equal(SeriesType.Bar, abc.SeriesType);
+		Assert.Equal(30.0, ((PointObject)abc[1]).val);
+		Assert.Equal("12-08", ((PointObject)abc[1]).label);
+		Bitmap b = Draw(chart);
+		Assert.True(Count(b, Chart.color[0], Canvas(chart)) > 1000);
+		Assert.True(Count(b, Chart.color[1], Canvas(chart)) > 1000);
+		plugin.Dispose();
 	}
 }
