@@ -344,9 +344,9 @@ namespace NORSALIO.Chart
 					_NumberOfBarSeries++;
 					_SeriesLargestBarCount = Math.Max(_SeriesLargestBarCount, s.Count);
 				}
-				foreach(PointObject p in s)
+				if(AutoScale())
 				{
-					if(AutoScale())
+					foreach(PointObject p in s)
 					{
 						_SeriesMinValue = Math.Min(_SeriesMinValue, p.val);
 						_SeriesMaxValue = Math.Max(_SeriesMaxValue, p.val);
