@@ -150,14 +150,16 @@ public class ChartTests
 	}
 
 	[Fact]
-	public void LineOrScatterWhoseFirstSeriesHasOnePointDrawsNoLine()
+	public void LineOrScatterSeriesWithOnePointIsLeftOutFirstOrLater()
 	{
 		foreach (SeriesType type in new[] { SeriesType.Line, SeriesType.Scatter })
 		{
-			Chart chart = NewChart(NewSeries(type, Color.Red, 10), NewSeries(type, Color.Blue, 10, 20));
+			Chart chart = NewChart(NewSeries(type, Color.Red, 10), NewSeries(type, Color.Blue, 10, 20), NewSeries(type, Color.Green, 10));
 			chart.Legend.Visible = false;
 			Bitmap b = Draw(chart);
-			Assert.Equal(0, Count(b, Color.Red, new Rectangle(0, 0, b.Width, b.Height)) + Count(b, Color.Blue, new Rectangle(0, 0, b.Width, b.Height)));
+			Rectangle all = new Rectangle(0, 0, b.Width, b.Height);
+			Assert.Equal(0, Count(b, Color.Red, all) + Count(b, Color.Green, all));
+			Assert.True(Count(b, Color.Blue, all) > 4, type.ToString());
 		}
 	}
 

@@ -20,9 +20,8 @@ namespace NORSALIO.Chart
 			int previousPointYPixelLocation = 0;
 			
 			// The vertical scale is taken from the chart's value range and applies to every
-			// series, but it is computed only when the first series has more than one point.
-			// Otherwise nothing is drawn.
-			if (_Chart._SeriesContainer[0].Count > 1) {
+			// series; a series with fewer than two points draws nothing.
+			if (s.Count > 1) {
 				FirstSeriesYPixelRatio = _Chart._ChartArea._CanvasRect.Height / _Chart._SeriesValueRange;
 			} else { //error case
 				return;

@@ -16,7 +16,7 @@ namespace NORSALIO.Chart {
 
             // Scaling divides by Count - 1 below, so fewer than two points would divide by zero;
             // nothing is drawn then.
-            if(_Chart._SeriesContainer[0].Count > 1)    //only non-categorized series have multiple series
+            if(s.Count > 1)    //only non-categorized series have multiple series
                 yScale = _Chart._ChartArea._CanvasRect.Height/_Chart._SeriesValueRange;
             else
                 return;     //if count=0, or =1 then return, code would produce error otherwise
