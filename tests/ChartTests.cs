@@ -250,6 +250,15 @@ public class ChartTests
 		chart.YAxisPrecision = 4;
 		Draw(chart);
 		Assert.True(Canvas(chart).Left > narrow);
+
+		// All values zero: the scale runs from 0 to 1, and each bar is one pixel high on the zero line at the bottom.
+		Chart zeros = NewChart(NewSeries(SeriesType.Bar, Color.Red, 0, 0));
+		zeros.ShowBorder = false;
+		zeros.ShowXYAxis = false;
+		b = Draw(zeros);
+		r = Canvas(zeros);
+		Assert.Equal(r.Bottom, zeros._ChartArea._yCenterPixelLocation);
+		Assert.True(Count(b, Color.Red, new Rectangle(r.Left, r.Bottom, r.Width, 1)) > r.Width / 2);
 	}
 
 	[Fact]

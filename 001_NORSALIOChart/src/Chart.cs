@@ -353,6 +353,11 @@ namespace NORSALIO.Chart
 					}
 				}
 			}
+			// An all-zero chart has no range to scale by; it is drawn on a scale from 0 to 1.
+			if(_SeriesMaxValue == _SeriesMinValue)
+			{
+				_SeriesMaxValue = 1;
+			}
 			_ChartArea._CanvasRect = GetCanvasRect();
 
 			if(_GradientColor != Color.Empty)

@@ -204,8 +204,7 @@ namespace NORSALIO.Chart
 		private int GetYCenterPixelLocation()
 		{
 			// A non-positive minimum adds its magnitude to the maximum; that equals max minus min,
-			// so both branches give the same span. A range of zero makes the baseline division
-			// below yield infinity or NaN.
+			// so both branches give the same span.
 			if(this._Chart._SeriesMinValue <= 0)
 			{
 				 this._Chart._SeriesValueRange = this._Chart._SeriesMaxValue + Math.Abs(this._Chart._SeriesMinValue);
