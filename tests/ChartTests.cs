@@ -128,6 +128,10 @@ public class ChartTests
 		Assert.Equal(Color.Red.ToArgb(), b.GetPixel(cx - q, cy + q).ToArgb());
 		Assert.True(Count(b, Chart.color[1], Rectangle.FromLTRB(0, 0, chart.Width, r.Top)) > 4);
 		Assert.Equal(0, Count(b, Color.Lime, r) + Count(b, Color.Cyan, r));
+
+		// A pie whose values are all zero draws no slice.
+		Chart zeros = NewChart(NewSeries(SeriesType.Pie, Color.Red, 0), NewSeries(SeriesType.Pie, Color.Blue, 0));
+		Assert.Equal(0, Count(Draw(zeros), Color.Red, Canvas(zeros)));
 	}
 
 	[Fact]

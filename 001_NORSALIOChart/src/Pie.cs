@@ -45,6 +45,12 @@ namespace NORSALIO.Chart
 				}
 			}
 
+			// A pie whose values are all zero has no slice to draw.
+			if(totalScale == 0)
+			{
+				return;
+			}
+
 			int iColorIndex = 0;
 			foreach (Series s in this._Chart._SeriesContainer)
 			{
