@@ -82,6 +82,10 @@ public class ChartTests
 		Assert.True(Count(b, Color.Red, Below(secondGroup, zero)) > 500);
 		Assert.Equal(0, Count(b, Color.Red, Above(secondGroup, zero - 1)));
 		Assert.Equal(0, Count(b, Color.Blue, Below(r, zero)));
+
+		// A bar series with no point yet draws no bar.
+		Chart empty = NewChart(NewSeries(SeriesType.Bar, Color.Red));
+		Assert.Equal(0, Count(Draw(empty), Color.Red, Canvas(empty)));
 	}
 
 	[Fact]
@@ -129,8 +133,8 @@ public class ChartTests
 		Assert.True(Count(b, Chart.color[1], Rectangle.FromLTRB(0, 0, chart.Width, r.Top)) > 4);
 		Assert.Equal(0, Count(b, Color.Lime, r) + Count(b, Color.Cyan, r));
 
-		// A pie whose values are all zero draws no slice.
-		Chart zeros = NewChart(NewSeries(SeriesType.Pie, Color.Red, 0), NewSeries(SeriesType.Pie, Color.Blue, 0));
+		// A pie whose values are all zero, or a pie series with no point yet, draws no slice.
+		Chart zeros = NewChart(NewSeries(SeriesType.Pie, Color.Red, 0), NewSeries(SeriesType.Pie, Color.Blue, 0), NewSeries(SeriesType.Pie, Color.Green));
 		Assert.Equal(0, Count(Draw(zeros), Color.Red, Canvas(zeros)));
 	}
 

@@ -16,6 +16,10 @@ namespace NORSALIO.Chart
 		{
 			float xName = 0;	// x axis point name horizontal location
 			int len = 0;		// calculated bar height
+			// A series with no points has no bars, and as the only bar series it leaves no width
+			// to divide below.
+			if (s.Count == 0)
+				return;
 			// Each point's group of bars gets one spacing gap, and each bar series gets a column
 			// in the group. For example, width 600, 10 points, spacing 10 and 2 bar series give
 			// (600 - 100) / 20 = 25 pixels.

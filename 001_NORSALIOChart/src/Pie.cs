@@ -34,11 +34,11 @@ namespace NORSALIO.Chart
 				width = this._Chart._ChartArea._CanvasRect.Height;
 
 			// First pass sums the first point of every pie series; each pie series contributes one
-			// slice from s[0] only, and an empty pie series throws here.
+			// slice from s[0] only, and an empty pie series none.
 			foreach (Series s in this._Chart._SeriesContainer)
 			{
 				//Calculate the total
-				if(s.SeriesType == SeriesType.Pie)
+				if(s.SeriesType == SeriesType.Pie && s.Count > 0)
 				{
 					PointObject p = (PointObject)s[0];
 					totalScale += p.val;
@@ -54,7 +54,7 @@ namespace NORSALIO.Chart
 			int iColorIndex = 0;
 			foreach (Series s in this._Chart._SeriesContainer)
 			{
-				if(s.SeriesType == SeriesType.Pie)
+				if(s.SeriesType == SeriesType.Pie && s.Count > 0)
 				{
 					System.Drawing.Color c;
 
