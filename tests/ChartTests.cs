@@ -275,13 +275,7 @@ public class ChartTests
 		foreach (SeriesType type in new[] { SeriesType.Bar, SeriesType.Pie })
 		{
 			Chart chart = NewChart(NewSeries(type, Color.Red, 50));
-			chart.Dock = DockStyle.Fill;
-			Form form = new Form();
-			form.ClientSize = new Size(400, 300);
-			form.Controls.Add(chart);
-			form.Show();
-			Application.DoEvents();
-			chart.Refresh();
+			Form form = Show(chart);
 			Rectangle r = Canvas(chart);
 			Point inside = new Point(r.Left + r.Width / 2 + 20, r.Top + r.Height / 2 + 30);
 			Rectangle around = new Rectangle(inside.X - 40, inside.Y - 30, 60, 30);
@@ -297,6 +291,37 @@ public class ChartTests
 			Assert.Equal(0, Count(Screen(chart, around), Color.White, new Rectangle(0, 0, around.Width, around.Height)));
 			form.Close();
 		}
+
+		// On a fixed range above zero the value is read on that range: about 950 on a scale from 900 to 999, not 18222.
+		Chart fixedRange = NewChart(NewSeries(SeriesType.Bar, Color.Red, 999));
+		fixedRange.YAxisMin = 900;
+		fixedRange.YAxisMax = 999;
+		fixedRange.YAxisPrecision = 0;
+		fixedRange.YValuePopUpFont = new Font("Arial", 20);
+		Form fixedForm = Show(fixedRange);
+		Rectangle c = Canvas(fixedRange);
+		Point at = new Point(c.Left + c.Width / 2, c.Bottom - c.Height * 50 / 99);
+		Move(fixedRange, at);
+		// The widest row of the box is the one between the text and the border.
+		Bitmap rows = Screen(fixedRange, new Rectangle(at.X - 150, at.Y - 6, 160, 6));
+		int white = 0;
+		for (int y = 0; y < rows.Height; y++)
+			white = Math.Max(white, Count(rows, Color.White, new Rectangle(0, y, rows.Width, 1)));
+		using (Graphics g = fixedRange.CreateGraphics())
+			Assert.InRange(white, 1, (int)g.MeasureString("1000", fixedRange.YValuePopUpFont).Width);
+		fixedForm.Close();
+	}
+
+	static Form Show(Chart chart)
+	{
+		chart.Dock = DockStyle.Fill;
+		Form form = new Form();
+		form.ClientSize = new Size(400, 300);
+		form.Controls.Add(chart);
+		form.Show();
+		Application.DoEvents();
+		chart.Refresh();
+		return form;
 	}
 
 	static void Move(Chart chart, Point p)

@@ -115,7 +115,7 @@ namespace NORSALIO.Chart {
         private double ValuePerPixel(){
             // Value span per canvas pixel, e.g. max 80, min -20 on a 200 px canvas gives 100/200 =
             // 0.5 per pixel.
-            return (_Chart._SeriesMaxValue+Math.Abs(_Chart._SeriesMinValue))/_Chart._ChartArea._CanvasRect.Height;
+            return _Chart._SeriesValueRange/_Chart._ChartArea._CanvasRect.Height;
         }
     }
 }
