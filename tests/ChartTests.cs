@@ -155,6 +155,18 @@ public class ChartTests
 		for (int i = 0; i < 3; i++)
 			Assert.InRange(Count(b, colors[i], Canvas(chart)), 100, 500);
 		Assert.True(Count(b, Color.Orange, Canvas(chart)) > Canvas(chart).Width);
+
+		// The markers' rectangle forms centre them in a rectangle away from the origin.
+		Bitmap shapes = new Bitmap(200, 100);
+		using (Graphics g = Graphics.FromImage(shapes))
+		{
+			NORSALIO.Draw.Diamond(g, new Rectangle(20, 60, 20, 20), Color.Red, false, Color.Empty);
+			NORSALIO.Draw.Square(g, new Rectangle(80, 60, 20, 20), Color.Blue, false, Color.Empty);
+			NORSALIO.Draw.Circle(g, new Rectangle(140, 60, 20, 20), Color.Green, false, Color.Empty);
+		}
+		Assert.Equal(Color.Red.ToArgb(), shapes.GetPixel(30, 70).ToArgb());
+		Assert.Equal(Color.Blue.ToArgb(), shapes.GetPixel(90, 70).ToArgb());
+		Assert.Equal(Color.Green.ToArgb(), shapes.GetPixel(150, 70).ToArgb());
 	}
 
 	[Fact]

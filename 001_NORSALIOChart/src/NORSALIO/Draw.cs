@@ -212,8 +212,8 @@ namespace NORSALIO
 			Color borderColor
 			) {
 			
-			int centerX = (rct.Right - rct.Left) / 2;
-			int centerY = (rct.Bottom - rct.Top) / 2;
+			int centerX = rct.Left + rct.Width / 2;
+			int centerY = rct.Top + rct.Height / 2;
 			
 			DiamondAtPoint(g, new Point(centerX, centerY), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
@@ -324,8 +324,8 @@ namespace NORSALIO
 			Color borderColor
 			) {
 			
-			int centerX = (rct.Right - rct.Left) / 2;
-			int centerY = (rct.Bottom - rct.Top) / 2;
+			int centerX = rct.Left + rct.Width / 2;
+			int centerY = rct.Top + rct.Height / 2;
 			
 			SquareAtPoint(g, new Point(centerX, centerY), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
@@ -355,8 +355,8 @@ namespace NORSALIO
 			Color borderColor
 			) {
 			
-			int centerX = (rct.Right - rct.Left) / 2;
-			int centerY = (rct.Bottom - rct.Top) / 2;
+			int centerX = rct.Left + rct.Width / 2;
+			int centerY = rct.Top + rct.Height / 2;
 			
 			CircleAtPoint(g, new Point(centerX, centerY), new Size(rct.Width, rct.Height), color, showBorder, borderColor);
 		}
