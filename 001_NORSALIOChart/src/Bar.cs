@@ -58,7 +58,8 @@ namespace NORSALIO.Chart
 				if(s.Filled)
 				{
 					if (s.SeriesType == SeriesType.Bar)
-						_Chart._Graphics.FillRectangle(new SolidBrush(barColor), r);
+						using (SolidBrush brush = new SolidBrush(barColor))
+							_Chart._Graphics.FillRectangle(brush, r);
 					else
 					{
 						Draw.Triangle(_Chart._Graphics, r, barColor, iDir);
@@ -74,14 +75,16 @@ namespace NORSALIO.Chart
 					if(s.Filled)
 					{
 						if (s.SeriesType == SeriesType.Bar)
-							_Chart._Graphics.DrawRectangle(new Pen(_Chart._ChartBorderColor), r);
+							using (Pen pen = new Pen(_Chart._ChartBorderColor))
+								_Chart._Graphics.DrawRectangle(pen, r);
 						else
 							Draw.Triangle(_Chart._Graphics, r, _Chart._ChartBorderColor, iDir, true);
 					}
 					else
 					{
 						if (s.SeriesType == SeriesType.Bar)
-							_Chart._Graphics.DrawRectangle(new Pen(barColor), r);
+							using (Pen pen = new Pen(barColor))
+								_Chart._Graphics.DrawRectangle(pen, r);
 						else
 							Draw.Triangle(_Chart._Graphics, r, barColor, iDir, true);
 					}
@@ -92,7 +95,8 @@ namespace NORSALIO.Chart
 					if (!s.Filled)
 					{
 						if (s.SeriesType == SeriesType.Bar)
-							_Chart._Graphics.DrawRectangle(new Pen(barColor), r);
+							using (Pen pen = new Pen(barColor))
+								_Chart._Graphics.DrawRectangle(pen, r);
 						else
 							Draw.Triangle(_Chart._Graphics, r, barColor, iDir, true);
 					}
@@ -109,7 +113,7 @@ namespace NORSALIO.Chart
 						// this point, not under one bar.
 						xName = _Chart._ChartArea._CanvasRect.Left + w * _Chart._NumberOfBarSeries * (i + 1) + _Chart._ChartBarSeriesSpacing * i - _Chart._NumberOfBarSeries * w / 2 - _Chart._Graphics.MeasureString(p.label, _Chart._XAxisFont).Width / 2f;
 					}
-					_Chart._Graphics.DrawString(p.label, _Chart._XAxisFont, new SolidBrush(Color.Black), xName, _Chart._ChartArea._CanvasRect.Bottom + 5);
+					_Chart._Graphics.DrawString(p.label, _Chart._XAxisFont, Brushes.Black, xName, _Chart._ChartArea._CanvasRect.Bottom + 5);
 				}
 				i++;
 			}

@@ -77,6 +77,7 @@ namespace NORSALIO.Chart
 				{
 					this._Chart._Graphics.DrawLine(axisPen, this._CanvasRect.X, _yCenterPixelLocation, this._CanvasRect.X + this._CanvasRect.Width - 1, _yCenterPixelLocation);
 				}				
+				axisPen.Dispose();
 			}
 			catch(Exception)
 			{

@@ -45,7 +45,7 @@ namespace NORSALIO.Chart
 						
 						/* draw the scale labels */
 						if (_Chart._ShowXScale) {
-							_Chart._Graphics.DrawString(p.label.ToString(), _Chart._XAxisFont, new SolidBrush(Color.Black), curPointXPixelLocation - _Chart._Graphics.MeasureString(p.label, _Chart._XAxisFont).Width / 2, _Chart._ChartArea._CanvasRect.Bottom + 5);
+							_Chart._Graphics.DrawString(p.label.ToString(), _Chart._XAxisFont, Brushes.Black, curPointXPixelLocation - _Chart._Graphics.MeasureString(p.label, _Chart._XAxisFont).Width / 2, _Chart._ChartArea._CanvasRect.Bottom + 5);
 						}
 						
 						i++;
@@ -57,13 +57,16 @@ namespace NORSALIO.Chart
 					// Color.Empty means no color was set, so the palette entry for this series
 					// index is used.
 					if (s.SeriesColor == Color.Empty) {
-						_Chart._Graphics.FillPolygon(new SolidBrush(Chart.color[seriesIndex]), coord);
+						using (SolidBrush brush = new SolidBrush(Chart.color[seriesIndex]))
+							_Chart._Graphics.FillPolygon(brush, coord);
 					} else {
-						_Chart._Graphics.FillPolygon(new SolidBrush(s.SeriesColor), coord);
+						using (SolidBrush brush = new SolidBrush(s.SeriesColor))
+							_Chart._Graphics.FillPolygon(brush, coord);
 					}
 					
 					if (_Chart._ChartShowBorder) {
-						_Chart._Graphics.DrawPolygon(new Pen(Color.Black, s.LineWidth), coord);
+						using (Pen pen = new Pen(Color.Black, s.LineWidth))
+							_Chart._Graphics.DrawPolygon(pen, coord);
 					}
 				}
 			} else {
@@ -91,9 +94,11 @@ namespace NORSALIO.Chart
 						
 						/* draw the lines */
 						if (s.SeriesColor == Color.Empty) {
-							_Chart._Graphics.DrawLine(new Pen(Chart.color[seriesIndex], s.LineWidth), previousPointXPixelLocation, previousPointYPixelLocation, curPointXPixelLocation, curPointYPixelLocation);
+							using (Pen pen = new Pen(Chart.color[seriesIndex], s.LineWidth))
+								_Chart._Graphics.DrawLine(pen, previousPointXPixelLocation, previousPointYPixelLocation, curPointXPixelLocation, curPointYPixelLocation);
 						} else {
-							_Chart._Graphics.DrawLine(new Pen(s.SeriesColor, s.LineWidth), previousPointXPixelLocation, previousPointYPixelLocation, curPointXPixelLocation, curPointYPixelLocation);
+							using (Pen pen = new Pen(s.SeriesColor, s.LineWidth))
+								_Chart._Graphics.DrawLine(pen, previousPointXPixelLocation, previousPointYPixelLocation, curPointXPixelLocation, curPointYPixelLocation);
 						}
 						
 						previousPointXPixelLocation = curPointXPixelLocation;
@@ -101,7 +106,7 @@ namespace NORSALIO.Chart
 						
 						/* draw the scale labels */
 						if (_Chart._ShowXScale) {
-							_Chart._Graphics.DrawString(p.label.ToString(), _Chart._XAxisFont, new SolidBrush(Color.Black), curPointXPixelLocation - _Chart._Graphics.MeasureString(p.label, _Chart._XAxisFont).Width / 2, _Chart._ChartArea._CanvasRect.Bottom + 5);
+							_Chart._Graphics.DrawString(p.label.ToString(), _Chart._XAxisFont, Brushes.Black, curPointXPixelLocation - _Chart._Graphics.MeasureString(p.label, _Chart._XAxisFont).Width / 2, _Chart._ChartArea._CanvasRect.Bottom + 5);
 						}
 						i++;
 					}

@@ -121,11 +121,14 @@ namespace NORSALIO.Chart
 			for ( i = 1; i <= intPieResolution-1; i++)
 				pathPoints[i] = new System.Drawing.Point((int)xx[i-1], (int)yy[i-1]);
 		
-			this._Chart._Graphics.FillPolygon(new System.Drawing.SolidBrush(color), pathPoints);
+			using(System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
+			{
+				this._Chart._Graphics.FillPolygon(brush, pathPoints);
+			}
 
 			if(border)
 			{
-				this._Chart._Graphics.DrawPolygon(new System.Drawing.Pen(System.Drawing.Color.Black), pathPoints);
+				this._Chart._Graphics.DrawPolygon(System.Drawing.Pens.Black, pathPoints);
 			}
 		}
 	}

@@ -43,7 +43,8 @@ namespace NORSALIO.Chart {
                 // Marker size follows the y-axis font, half its height.
                 diameter = (int)(_Chart.FontHeight(_Chart._Graphics,_Chart.YAxisFont)*0.50);
                 if(s.DrawScatterLine) {
-                    _Chart._Graphics.DrawLine(new Pen(c),prevX_Pixel,prevY_Pixel,currX_Pixel,currY_Pixel);
+                    using(Pen pen = new Pen(c))
+                        _Chart._Graphics.DrawLine(pen,prevX_Pixel,prevY_Pixel,currX_Pixel,currY_Pixel);
                     // The previous point is only tracked while lines are drawn, since only the
                     // line needs it.
                     prevX_Pixel = currX_Pixel;              //record the previous coordinates
@@ -68,7 +69,7 @@ namespace NORSALIO.Chart {
 
                 if(_Chart._ShowXScale) {
                     // Label centred under its marker, five pixels below the canvas.
-                    _Chart._Graphics.DrawString(p.label.ToString(),_Chart._XAxisFont,new SolidBrush(Color.Black),currX_Pixel-_Chart._Graphics.MeasureString(p.label,_Chart._XAxisFont).Width/2.0F,_Chart._ChartArea._CanvasRect.Bottom+5);
+                    _Chart._Graphics.DrawString(p.label.ToString(),_Chart._XAxisFont,Brushes.Black,currX_Pixel-_Chart._Graphics.MeasureString(p.label,_Chart._XAxisFont).Width/2.0F,_Chart._ChartArea._CanvasRect.Bottom+5);
                 }
                 iter++;
             }

@@ -18,6 +18,7 @@ namespace NORSALIO.Chart {
             _FontHeight = _Chart.FontHeight(g,_Font);
             // Twenty percent padding over the font height, shared as ten percent above the text.
             _iPopUpHeight = _Chart.FontHeight(g,_Font)+(_FontHeight * 0.20);    //the height of the popup adjusts to the fontsize
+            g.Dispose();
         }
         internal void Draw(MouseEventArgs e, bool Display) {
             if(_Chart._SeriesContainer[0].SeriesType != SeriesType.Pie)
@@ -54,7 +55,7 @@ namespace NORSALIO.Chart {
                         // A pie series carries its value in its first point only.
                         val = ((PointObject)s[0]).val;
                         DrawPopUpArea(g,e,val);
-                        g.DrawString(val.ToString(),_Font,new SolidBrush(Color.Black),_PopUpArea.X+3,(float)(_PopUpArea.Y+_FontHeight*0.10));
+                        g.DrawString(val.ToString(),_Font,Brushes.Black,_PopUpArea.X+3,(float)(_PopUpArea.Y+_FontHeight*0.10));
                         DrawPopUpBorder(g);
                         found = false;
                         break;
@@ -72,7 +73,7 @@ namespace NORSALIO.Chart {
             if(Display) {
                 YValue=YValueUnderPoint(e);
                 DrawPopUpArea(g,e,YValue);
-                g.DrawString(YValue.ToString(),_Font,new SolidBrush(Color.Black),_PopUpArea.X+3,(float)(_PopUpArea.Y+_FontHeight*0.10));
+                g.DrawString(YValue.ToString(),_Font,Brushes.Black,_PopUpArea.X+3,(float)(_PopUpArea.Y+_FontHeight*0.10));
                 DrawPopUpBorder(g);
             }
             g.Dispose();
@@ -87,7 +88,8 @@ namespace NORSALIO.Chart {
                 // Shrunk by one pixel because DrawRectangle draws one pixel past the right and
                 // bottom edges.
                 Rectangle iter = _PopUpArea; iter.Width -= 1; iter.Height -= 1;
-                g.DrawRectangle(new Pen(_Chart._ChartBorderColor), iter);
+                using(Pen pen = new Pen(_Chart._ChartBorderColor))
+                    g.DrawRectangle(pen, iter);
             }
         }
         private void DrawPopUpArea(Graphics g, MouseEventArgs e, double val) {
@@ -101,7 +103,7 @@ namespace NORSALIO.Chart {
             // Remembered so the next call can restore exactly this region.
             _PrevPopUpArea = _PopUpArea;
 
-            g.FillRectangle(new SolidBrush(Color.White),_PopUpArea);
+            g.FillRectangle(Brushes.White,_PopUpArea);
         }
         private double YValueUnderPoint(MouseEventArgs e){
             // Rounded to the chart's y-axis precision so the popup text matches the axis labels.

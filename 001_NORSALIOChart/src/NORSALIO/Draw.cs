@@ -53,23 +53,27 @@ namespace NORSALIO
 			for (int y = r.Top; y < r.Height + r.Top; y += gradientUnit) {
 				if (shape == 0) {
 					// A new brush is created for every one-pixel band.
-					g.FillRectangle(new SolidBrush(Color.FromArgb(
+					using (SolidBrush band = new SolidBrush(Color.FromArgb(
 							(int)redInterval,
 							(int)greenInterval,
-							(int)blueInterval)),
-						r.Left,
-						y,
-						r.Width,
-						gradientUnit);
+							(int)blueInterval))) {
+						g.FillRectangle(band,
+							r.Left,
+							y,
+							r.Width,
+							gradientUnit);
+					}
 				} else {
-					g.FillEllipse(new SolidBrush(Color.FromArgb(
+					using (SolidBrush band = new SolidBrush(Color.FromArgb(
 							(int)redInterval,
 							(int)greenInterval,
-							(int)blueInterval)),
-						r.Left,
-						y,
-						r.Width,
-						gradientUnit);
+							(int)blueInterval))) {
+						g.FillEllipse(band,
+							r.Left,
+							y,
+							r.Width,
+							gradientUnit);
+					}
 				}
 				// A channel only advances while it is still short of its end value. A channel
 				// whose start and end match has slope 0 and stays constant.
@@ -111,23 +115,27 @@ namespace NORSALIO
 			/* draw the color changes from horizontal start to horizontal finish */
 			for (int x = r.Left; x < r.Left + r.Width; x += gradientUnit) {
 				if (shape == 0) {
-					g.FillRectangle(new SolidBrush(Color.FromArgb(
+					using (SolidBrush band = new SolidBrush(Color.FromArgb(
 							(int)redInterval,
 							(int)greenInterval,
-							(int)blueInterval)),
-						x,
-						r.Top,
-						gradientUnit,
-						r.Height);
+							(int)blueInterval))) {
+						g.FillRectangle(band,
+							x,
+							r.Top,
+							gradientUnit,
+							r.Height);
+					}
 				} else {
-					g.FillEllipse(new SolidBrush(Color.FromArgb(
+					using (SolidBrush band = new SolidBrush(Color.FromArgb(
 							(int)redInterval,
 							(int)greenInterval,
-							(int)blueInterval)),
-						x,
-						r.Top,
-						gradientUnit,
-						r.Height);
+							(int)blueInterval))) {
+						g.FillEllipse(band,
+							x,
+							r.Top,
+							gradientUnit,
+							r.Height);
+					}
 				}
 				// As in the vertical case, a channel stops advancing once it reaches its end
 				// value.
@@ -188,6 +196,9 @@ namespace NORSALIO
 				g.DrawLine(backPen, rct.Right - 1, rct.Bottom - 2, rct.Right - 1, rct.Bottom - 1);
 				g.FillRectangle(borderBrush, rct.Right - 2, rct.Bottom - 2, 1, 1);
 			}
+			
+			backPen.Dispose();
+			borderBrush.Dispose();
 		}
 		
 		internal static void ClippedEdge (Graphics g,
