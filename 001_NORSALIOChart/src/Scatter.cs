@@ -43,7 +43,7 @@ namespace NORSALIO.Chart {
                 // Marker size follows the y-axis font, half its height.
                 diameter = (int)(_Chart.FontHeight(_Chart._Graphics,_Chart.YAxisFont)*0.50);
                 if(s.DrawScatterLine) {
-                    using(Pen pen = new Pen(c))
+                    using(Pen pen = new Pen(c,s.LineWidth))
                         _Chart._Graphics.DrawLine(pen,prevX_Pixel,prevY_Pixel,currX_Pixel,currY_Pixel);
                     // The previous point is only tracked while lines are drawn, since only the
                     // line needs it.
