@@ -18,7 +18,7 @@ namespace NORSALIO.Chart
 		{
 			int x , y, width, height;
 			double startAngle = 0;
-			double sweepAngle = 0;
+			double endAngle = 0;
 			double scale = 0;
 			double totalScale = 0;
 
@@ -73,29 +73,28 @@ namespace NORSALIO.Chart
 					PointObject p = (PointObject)s[0];
 					{
 						// Slice share as a percentage; 25 of a total 100 gives 25, and times 3.6
-						// that is a 90 degree sweep. Despite its name, sweepAngle holds the end
-						// angle, not the span.
+						// that is a 90 degree sweep.
 						scale = ((p.val / totalScale) * 100.0);
-						sweepAngle = startAngle + (scale * 3.6);
+						endAngle = startAngle + (scale * 3.6);
 
-						DrawSegment(c, x, y, width, height, startAngle, sweepAngle, this._Chart._ChartPieSegmentResolution, this._Chart._ChartShowBorder);
+						DrawSegment(c, x, y, width, height, startAngle, endAngle, this._Chart._ChartPieSegmentResolution, this._Chart._ChartShowBorder);
 
 						//prepare for the next item
-						startAngle = sweepAngle;
+						startAngle = endAngle;
 					}
 				}
 				iColorIndex++;
 			}
 		}
 
-		private void DrawSegment(System.Drawing.Color color, int x, int y, int width, int height, double startAngle, double sweepAngle, int intPieResolution, bool border)
+		private void DrawSegment(System.Drawing.Color color, int x, int y, int width, int height, double startAngle, double endAngle, int intPieResolution, bool border)
 		{
 			// The polygon has intPieResolution points: the centre plus intPieResolution minus 1
 			// arc points, so the resolution must be at least 3 or the step divides by zero or the
 			// arrays are too small.
 			double[] xx = new double[intPieResolution];
 			double[] yy = new double[intPieResolution];
-			double inc = (sweepAngle - startAngle) / (intPieResolution - 2);
+			double inc = (endAngle - startAngle) / (intPieResolution - 2);
 			double dAngle = startAngle;
 
 			int i;
@@ -109,8 +108,8 @@ namespace NORSALIO.Chart
 			}
 
 			// Plot the last Point
-			xx[intPieResolution - 1] = (x + Math.Cos((sweepAngle * Math.PI) / 180) * (width / 2));
-			yy[intPieResolution - 1] = (y + Math.Sin((sweepAngle * Math.PI) / 180) * (height / 2));
+			xx[intPieResolution - 1] = (x + Math.Cos((endAngle * Math.PI) / 180) * (width / 2));
+			yy[intPieResolution - 1] = (y + Math.Sin((endAngle * Math.PI) / 180) * (height / 2));
 
 			// Create and Draw the Path.
 			System.Drawing.Point[] pathPoints = new System.Drawing.Point[intPieResolution];
