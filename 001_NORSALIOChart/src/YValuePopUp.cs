@@ -17,16 +17,16 @@ namespace NORSALIO.Chart {
             Graphics g = _Chart.CreateGraphics();
             _FontHeight = _Chart.FontHeight(g,_Font);
             // Twenty percent padding over the font height, shared as ten percent above the text.
-            _iPopUpHeight = _Chart.FontHeight(g,_Font)+(_FontHeight * 0.20);    //the height of the popup adjusts to the fontsize
+            _iPopUpHeight = _FontHeight+(_FontHeight * 0.20);    //the height of the popup adjusts to the fontsize
             g.Dispose();
         }
         internal void Draw(MouseEventArgs e, bool Display) {
             if(_Chart._SeriesContainer[0].SeriesType != SeriesType.Pie)
                 DrawYAxisValue(e,Display);
             else
-                DrawPieSegementValue(e, Display);
+                DrawPieSegmentValue(e, Display);
         }
-        private void DrawPieSegementValue (MouseEventArgs e, bool Display) {
+        private void DrawPieSegmentValue (MouseEventArgs e, bool Display) {
             Graphics g = _Chart.CreateGraphics();
             double val=0;
             Int32 iter=0;
@@ -46,8 +46,7 @@ namespace NORSALIO.Chart {
                         if(i.Equals(c.ToArgb()))
                             found = true;
                     } else {
-                        Color seriesColor = s.SeriesColor;
-                        int i = seriesColor.ToArgb();
+                        int i = s.SeriesColor.ToArgb();
                         if(i.Equals(_Chart._Bmp.GetPixel(e.X,e.Y).ToArgb()))
                             found = true;
                     }
@@ -87,9 +86,9 @@ namespace NORSALIO.Chart {
             if(_Chart._ChartShowBorder) {
                 // Shrunk by one pixel because DrawRectangle draws one pixel past the right and
                 // bottom edges.
-                Rectangle iter = _PopUpArea; iter.Width -= 1; iter.Height -= 1;
+                Rectangle border = _PopUpArea; border.Width -= 1; border.Height -= 1;
                 using(Pen pen = new Pen(_Chart._ChartBorderColor))
-                    g.DrawRectangle(pen, iter);
+                    g.DrawRectangle(pen, border);
             }
         }
         private void DrawPopUpArea(Graphics g, MouseEventArgs e, double val) {
