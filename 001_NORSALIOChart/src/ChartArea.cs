@@ -99,14 +99,14 @@ namespace NORSALIO.Chart
 			
 			if(this._Chart.AutoScale())
 			{
-				iNumberOfYValuesToDraw = (int)(this._Chart._ChartArea._NumberOfYAxisSections);
+				iNumberOfYValuesToDraw = (int)this._NumberOfYAxisSections;
 			}
 			else
 			{
 				// In fixed-scale mode the label count is the value range divided by the section
 				// count, so a range of 100 with 5 sections gives 20 steps; a range smaller than
 				// the section count floors to 0 and is raised to 1.
-				iNumberOfYValuesToDraw = (int)Math.Floor(this._Chart._SeriesValueRange / this._Chart._ChartArea._NumberOfYAxisSections);
+				iNumberOfYValuesToDraw = (int)Math.Floor(this._Chart._SeriesValueRange / this._NumberOfYAxisSections);
 
 				if(iNumberOfYValuesToDraw < 1)
 				{
@@ -122,7 +122,7 @@ namespace NORSALIO.Chart
 			{
 				// iStartYPos stays 0, so the canvas height is split evenly; with Height 200 and 4
 				// steps, lines fall every 50 pixels up from Bottom.
-				iYPos = (int)(this._Chart._ChartArea._CanvasRect.Bottom - ((this._Chart._ChartArea._CanvasRect.Height - iStartYPos) / iNumberOfYValuesToDraw) * iCount);
+				iYPos = (int)(this._CanvasRect.Bottom - ((this._CanvasRect.Height - iStartYPos) / iNumberOfYValuesToDraw) * iCount);
 
 				if(_ShowScaleLines)
 				{
@@ -219,11 +219,11 @@ namespace NORSALIO.Chart
 			{
 				// Maps the zero line: with Height 200, max 30 and min -10, range is 40, so zero
 				// sits 150 pixels below Top.
-				return (int)((this._Chart._ChartArea._CanvasRect.Height / this._Chart._SeriesValueRange * this._Chart._SeriesMaxValue) + this._Chart._ChartArea._CanvasRect.Top);
+				return (int)((this._CanvasRect.Height / this._Chart._SeriesValueRange * this._Chart._SeriesMaxValue) + this._CanvasRect.Top);
 			}
 			else
 			{
-				return (int)((this._Chart._ChartArea._CanvasRect.Height / this._Chart._SeriesValueRange * this._Chart._SeriesChartYAxisMax) + this._Chart._ChartArea._CanvasRect.Top);
+				return (int)((this._CanvasRect.Height / this._Chart._SeriesValueRange * this._Chart._SeriesChartYAxisMax) + this._CanvasRect.Top);
 			}
 		}
 

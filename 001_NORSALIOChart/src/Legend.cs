@@ -40,7 +40,7 @@ namespace NORSALIO.Chart
 		{
 			get 
 			{
-				if(this._Chart._Legend.Visible && this._Chart._SeriesContainer.Count >= 1)
+				if(this.Visible && this._Chart._SeriesContainer.Count >= 1)
 				{
 					switch(this.Position)
 					{
