@@ -53,7 +53,7 @@ namespace NORSALIO.Chart
 
 				r.Height = len;
 				// bar color and shape
-				Color barColor = s.SeriesColor == Color.Empty ? Chart.color[iSeriesNo] : (Color)s.SeriesColor;
+				Color barColor = s.SeriesColor == Color.Empty ? Chart.color[iSeriesNo] : s.SeriesColor;
 				// fill bar
 				if(s.Filled)
 				{

@@ -142,22 +142,22 @@ namespace NORSALIO.Chart
 
 						if(this._Chart.AutoScale())
 						{
-							this._Chart._Graphics.DrawString(string.Format("{0}", NextAutoYScaleValue(iCount, iNumberOfYValuesToDraw, f)), this._Chart._YAxisFont, new SolidBrush(Color.Black), (float)LegendWidth, iYPos - (h / 2));
+							this._Chart._Graphics.DrawString(NextAutoYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), LegendWidth, iYPos - (h / 2));
 						}
 						else
 						{
-							this._Chart._Graphics.DrawString(NextYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), (float)LegendWidth, iYPos - (h / 2));
+							this._Chart._Graphics.DrawString(NextYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), LegendWidth, iYPos - (h / 2));
 						}					
 					}
 					else
 					{
 						if(this._Chart.AutoScale())
 						{
-							this._Chart._Graphics.DrawString(string.Format("{0}", NextAutoYScaleValue(iCount, iNumberOfYValuesToDraw, f)), this._Chart._YAxisFont, new SolidBrush(Color.Black), (float)0, iYPos - (h / 2));
+							this._Chart._Graphics.DrawString(NextAutoYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), 0, iYPos - (h / 2));
 						}
 						else
 						{
-							this._Chart._Graphics.DrawString(NextYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), (float)0, iYPos - (h / 2));
+							this._Chart._Graphics.DrawString(NextYScaleValue(iCount, iNumberOfYValuesToDraw, f), this._Chart._YAxisFont, new SolidBrush(Color.Black), 0, iYPos - (h / 2));
 						}					
 					}
 				}

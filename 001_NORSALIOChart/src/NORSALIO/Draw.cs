@@ -40,13 +40,13 @@ namespace NORSALIO
 			// DivideByZeroException here.
 			int gradientUnit = r.Height / range;
 			/* color slope is the color range divided by the height */
-			float redInterval = (int)start.R;
+			float redInterval = start.R;
 			// The slope is the per-row change of a channel. For example, start R 0, end R 200 and
 			// height 100 step red by 2 per row.
 			float redSlope = (((float)end.R) - ((float)start.R)) / range;
-			float greenInterval = (int)start.G;
+			float greenInterval = start.G;
 			float greenSlope = (((float)end.G) - ((float)start.G)) / range;
-			float blueInterval = (int)start.B;
+			float blueInterval = start.B;
 			float blueSlope = (((float)end.B) - ((float)start.B)) / range;
 			
 			/* draw the color changes from vertical start to vertical finish */
@@ -77,16 +77,16 @@ namespace NORSALIO
 				}
 				// A channel only advances while it is still short of its end value. A channel
 				// whose start and end match has slope 0 and stays constant.
-				if ((redSlope > 0 && redInterval < (int)end.R) 
-					|| (redSlope < 0 && redInterval > (int)end.R)) {
+				if ((redSlope > 0 && redInterval < end.R) 
+					|| (redSlope < 0 && redInterval > end.R)) {
 					redInterval = redInterval + redSlope;
 				}
-				if ((greenSlope > 0 && greenInterval < (int)end.G) 
-					|| (greenSlope < 0 && greenInterval > (int)end.G)) {
+				if ((greenSlope > 0 && greenInterval < end.G) 
+					|| (greenSlope < 0 && greenInterval > end.G)) {
 					greenInterval = greenInterval + greenSlope;
 				}
-				if ((blueSlope > 0 && blueInterval < (int)end.B) 
-					|| (blueSlope < 0 && blueInterval > (int)end.B)) {
+				if ((blueSlope > 0 && blueInterval < end.B) 
+					|| (blueSlope < 0 && blueInterval > end.B)) {
 					blueInterval = blueInterval + blueSlope;
 				}
 			}					
@@ -104,12 +104,12 @@ namespace NORSALIO
 			// DivideByZeroException.
 			int gradientUnit = r.Width / range;
 			/* color slope is the color range divided by the width */
-			float redInterval = (int)start.R;
+			float redInterval = start.R;
 			// For example, start R 0, end R 100 and width 50 step red by 2 per column.
 			float redSlope = (((float)end.R) - ((float)start.R)) / range;
-			float greenInterval = (int)start.G;
+			float greenInterval = start.G;
 			float greenSlope = (((float)end.G) - ((float)start.G)) / range;
-			float blueInterval = (int)start.B;
+			float blueInterval = start.B;
 			float blueSlope = (((float)end.B) - ((float)start.B)) / range;
 			
 			/* draw the color changes from horizontal start to horizontal finish */
@@ -139,16 +139,16 @@ namespace NORSALIO
 				}
 				// As in the vertical case, a channel stops advancing once it reaches its end
 				// value.
-				if ((redSlope > 0 && redInterval < (int)end.R) 
-					|| (redSlope < 0 && redInterval > (int)end.R)) {
+				if ((redSlope > 0 && redInterval < end.R) 
+					|| (redSlope < 0 && redInterval > end.R)) {
 					redInterval = redInterval + redSlope;
 				}
-				if ((greenSlope > 0 && greenInterval < (int)end.G) 
-					|| (greenSlope < 0 && greenInterval > (int)end.G)) {
+				if ((greenSlope > 0 && greenInterval < end.G) 
+					|| (greenSlope < 0 && greenInterval > end.G)) {
 					greenInterval = greenInterval + greenSlope;
 				}
-				if ((blueSlope > 0 && blueInterval < (int)end.B) 
-					|| (blueSlope < 0 && blueInterval > (int)end.B)) {
+				if ((blueSlope > 0 && blueInterval < end.B) 
+					|| (blueSlope < 0 && blueInterval > end.B)) {
 					blueInterval = blueInterval + blueSlope;
 				}
 			}					
