@@ -165,7 +165,7 @@ namespace NORSALIO.Chart
 			if(_Visible && _Chart._SeriesContainer.Count >= 1)
 			{
 				int fontheight = this._Chart.FontHeight(_Chart._Graphics, this.Font);
-				int halffontheight = (int)(fontheight / 2);
+				int halffontheight = fontheight / 2;
 
 				DrawLegendBack(fontheight, halffontheight);
 				DrawLegendItems(fontheight, halffontheight);
@@ -194,7 +194,7 @@ namespace NORSALIO.Chart
 				// Any position other than Top, Left or Right is laid out as Bottom, half a font
 				// row below the canvas and a further row lower when the x scale is shown.
 				default:
-					int y = _Chart._ChartArea._CanvasRect.Bottom + (int)(fontHeight / 2);
+					int y = _Chart._ChartArea._CanvasRect.Bottom + halfFontHeight;
 					double b = _Chart._SeriesContainer.Count / (double)_ItemsPerRow;
 					if(_Chart._ShowXScale)
 					{
@@ -248,7 +248,7 @@ namespace NORSALIO.Chart
 					case LegendPosition.Bottom:
 						// Must match the offset used in DrawLegendBack so items sit inside the
 						// bottom box.
-						y = _Chart._ChartArea._CanvasRect.Bottom + (int)(Math.Floor((i / (double)_ItemsPerRow)) * fontHeight) + (int)(fontHeight / 2) + 1;
+						y = _Chart._ChartArea._CanvasRect.Bottom + (int)(Math.Floor((i / (double)_ItemsPerRow)) * fontHeight) + halfFontHeight + 1;
 						x = (int)(_Chart._ChartArea._CanvasRect.Width / _ItemsPerRow * (i - Math.Floor((i / (double)_ItemsPerRow)) * _ItemsPerRow)) + _Chart._ChartArea._CanvasRect.X + 2;
 						if(_Chart._ShowXScale)
 						{
