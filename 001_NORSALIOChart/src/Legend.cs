@@ -179,10 +179,9 @@ namespace NORSALIO.Chart
 			switch(Position)
 			{
 				case LegendPosition.Top:
-					double a = _Chart._SeriesContainer.Count / (double)_ItemsPerRow;
 					// Pie charts shrink the box by one pixel in width, and the first series' type
 					// alone decides this.
-					r = new Rectangle(_Chart._ChartArea._CanvasRect.Left, 0, _Chart._SeriesContainer[0].SeriesType == SeriesType.Pie ? _Chart._ChartArea._CanvasRect.Width - 1 : _Chart._ChartArea._CanvasRect.Width, (int)(Math.Ceiling(a) * fontHeight) + 1);
+					r = new Rectangle(_Chart._ChartArea._CanvasRect.Left, 0, _Chart._SeriesContainer[0].SeriesType == SeriesType.Pie ? _Chart._ChartArea._CanvasRect.Width - 1 : _Chart._ChartArea._CanvasRect.Width, (int)(Math.Ceiling(_Chart._SeriesContainer.Count / (double)_ItemsPerRow) * fontHeight) + 1);
 					break;
 				case LegendPosition.Left:
 					// A zero ItemWidth means unset, so the default width of 50 is used.
@@ -195,13 +194,12 @@ namespace NORSALIO.Chart
 				// row below the canvas and a further row lower when the x scale is shown.
 				default:
 					int y = _Chart._ChartArea._CanvasRect.Bottom + halfFontHeight;
-					double b = _Chart._SeriesContainer.Count / (double)_ItemsPerRow;
 					if(_Chart._ShowXScale)
 					{
 						y += fontHeight;
 					}
 
-					r = new Rectangle(_Chart._ChartArea._CanvasRect.X, y, _Chart._SeriesContainer[0].SeriesType == SeriesType.Pie ? _Chart._ChartArea._CanvasRect.Width - 1 : _Chart._ChartArea._CanvasRect.Width, (int)(Math.Ceiling(b) * fontHeight) + 1);
+					r = new Rectangle(_Chart._ChartArea._CanvasRect.X, y, _Chart._SeriesContainer[0].SeriesType == SeriesType.Pie ? _Chart._ChartArea._CanvasRect.Width - 1 : _Chart._ChartArea._CanvasRect.Width, (int)(Math.Ceiling(_Chart._SeriesContainer.Count / (double)_ItemsPerRow) * fontHeight) + 1);
 					break;
 			}
 		
@@ -217,7 +215,7 @@ namespace NORSALIO.Chart
 		{
 			Size markerSize = new Size((int)(fontHeight * 0.5) , (int)(fontHeight * 0.75));			
 			int fontInterval = (int)(fontHeight * 0.2);
-			Color c = new System.Drawing.Color();
+			Color c;
 			int x = fontHeight;
 			int i = 0;
 			int y = 0;
