@@ -13,7 +13,7 @@ namespace NORSALIO.Chart
 		}
 		
 		internal void DrawSeries (Series s, int seriesIndex) {
-			double FirstSeriesYPixelRatio = 0;
+			double yPixelRatio = 0;
 			int curPointXPixelLocation = 0;
 			int curPointYPixelLocation = 0;
 			int previousPointXPixelLocation = 0;
@@ -22,7 +22,7 @@ namespace NORSALIO.Chart
 			// The vertical scale is taken from the chart's value range and applies to every
 			// series; a series with fewer than two points draws nothing.
 			if (s.Count > 1) {
-				FirstSeriesYPixelRatio = _Chart._ChartArea._CanvasRect.Height / _Chart._SeriesValueRange;
+				yPixelRatio = _Chart._ChartArea._CanvasRect.Height / _Chart._SeriesValueRange;
 			} else { //error case
 				return;
 			}
@@ -39,7 +39,7 @@ namespace NORSALIO.Chart
 						// Pixel y grows downward, so positive values are subtracted from the
 						// center line to rise above it. Filled points are not clamped to the
 						// canvas.
-						curPointYPixelLocation = (int)(_Chart._ChartArea._yCenterPixelLocation - (p.val * FirstSeriesYPixelRatio) + 1);
+						curPointYPixelLocation = (int)(_Chart._ChartArea._yCenterPixelLocation - (p.val * yPixelRatio) + 1);
 						
 						coord[i] = new Point(curPointXPixelLocation, curPointYPixelLocation);
 						
@@ -79,7 +79,7 @@ namespace NORSALIO.Chart
 					foreach (PointObject p in s) {
 						/* calculate pixel location for the point on chart */
 						curPointXPixelLocation = _Chart._ChartArea._CanvasRect.Left + i * (_Chart._ChartArea._CanvasRect.Width - 1) / (s.Count -1);
-						curPointYPixelLocation = (int)(_Chart._ChartArea._yCenterPixelLocation - (p.val * FirstSeriesYPixelRatio) + 1);
+						curPointYPixelLocation = (int)(_Chart._ChartArea._yCenterPixelLocation - (p.val * yPixelRatio) + 1);
 						// Only line mode clamps y to the canvas, so out-of-range values are drawn
 						// flat at the edge.
 						curPointYPixelLocation = CheckChartBoundaries(curPointYPixelLocation, _Chart._ChartArea._CanvasRect);
