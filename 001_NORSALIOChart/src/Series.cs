@@ -67,13 +67,13 @@ namespace NORSALIO.Chart
 			get { return _Filled; }
 			set { _Filled = value; }
 		}
-		private bool _DrawScatterline;
+		private bool _DrawScatterLine;
 
 		/// <summary>Gets or sets whether the series object draws a line in scatter graphs</summary>
 		public bool DrawScatterLine
 		{
-			get { return _DrawScatterline; }
-			set { _DrawScatterline = value; }
+			get { return _DrawScatterLine; }
+			set { _DrawScatterLine = value; }
 		}
 
 		/// <summary>
