@@ -138,7 +138,7 @@ namespace NORSALIO.Chart
 						// scale labels right of a left legend.
 						int LegendWidth = (this._Chart._Legend._ItemWidth == 0)? this._Chart._Legend._ItemWidthDefault : this._Chart._Legend._ItemWidth;
 					
-						LegendWidth += this._Chart.FontHeight(this._Chart._Graphics, this._Chart._YAxisFont) / 2;
+						LegendWidth += h / 2;
 
 						if(this._Chart.AutoScale())
 						{
